@@ -29,7 +29,8 @@ public static class Program
 		Application.quitRequested = false;
 		Application.sceneBuilder = LoadScene;
 		Application.LoadLevel(scene);
-		Frame();
+		Application.LoadPendingLevel();
+		Loaded();
 	}
 
 	//  one line of typed input
@@ -80,6 +81,12 @@ public static class Program
 		foreach (string item in drawn) if (!on_screen.Contains(item)) Console.WriteLine("+ " + item.Replace("\n", "\\n"));
 		foreach (string item in on_screen) if (!drawn.Contains(item)) Console.WriteLine("- " + item.Replace("\n", "\\n"));
 		on_screen = drawn;
+		Loaded();
+	}
+
+	//  says what level loaded, or that the game quit
+	static void Loaded()
+	{
 		if (loaded_level != null) Console.WriteLine(known_level ? "level " + loaded_level : "no scene " + loaded_level + " here");
 		if (Application.quitRequested) Console.WriteLine("quit");
 		ended = Application.quitRequested || (loaded_level != null && !known_level);

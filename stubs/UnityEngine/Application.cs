@@ -52,8 +52,13 @@ namespace UnityEngine
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (script.enabled) script.Call("OnGUI");
 			Object.DestroyPending();
+			LoadPendingLevel();
+		}
+
+		//  every object goes, then the host builds the level asked for
+		public static void LoadPendingLevel()
+		{
 			if (level_to_load == null) return;
-			//  every object goes, then the host builds the new level
 			foreach (GameObject obj in GameObject.scene.ToArray()) obj.DestroyNow();
 			loadedLevelName = level_to_load;
 			level_to_load = null;
