@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class scr_player_ru : MonoBehaviour
+public class scr_player : MonoBehaviour
 {
 	public int true_end;
 
@@ -102,7 +102,7 @@ public class scr_player_ru : MonoBehaviour
 
 	public Texture2D gui_spacebar;
 
-	public scr_player_ru()
+	public scr_player()
 	{
 		ending_type = string.Empty;
 		char_state = "Silence";
@@ -492,6 +492,7 @@ public class scr_player_ru : MonoBehaviour
 							StartCoroutine_Auto(FadeIn(1f));
 							true_end = 2;
 							RuntimeServices.SetProperty(GameObject.Find("phonograph").GetComponent("scr_phonograph"), "is_silence", true);
+							RuntimeServices.SetProperty(GameObject.Find("snd_park_amb").GetComponent("scr_park_snd_switch"), "sound_off", false);
 							RuntimeServices.SetProperty(GameObject.Find("snd_park_amb").GetComponent("scr_park_snd_switch"), "sound_on", true);
 							phone_true_fade = true;
 							object obj = RuntimeServices.Invoke(mov_controller, "GetComponent", new object[1] { "CharacterMotor" });
@@ -522,6 +523,7 @@ public class scr_player_ru : MonoBehaviour
 							StartCoroutine_Auto(FadeIn(1f));
 							true_end = 2;
 							RuntimeServices.SetProperty(GameObject.Find("phonograph").GetComponent("scr_phonograph"), "is_silence", true);
+							RuntimeServices.SetProperty(GameObject.Find("snd_park_amb").GetComponent("scr_park_snd_switch"), "sound_off", false);
 							RuntimeServices.SetProperty(GameObject.Find("snd_park_amb").GetComponent("scr_park_snd_switch"), "sound_on", true);
 							phone_true_fade = true;
 							object obj = RuntimeServices.Invoke(mov_controller, "GetComponent", new object[1] { "CharacterMotor" });
