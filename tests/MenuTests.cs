@@ -39,7 +39,7 @@ public class MenuTests
 		Assert.Contains("+ texture backdrop\n+ button Start\n+ button Exit\n", output);
 		Assert.Contains("lockCursor=False showCursor=True", output);
 		output = Host.Go("click 200 480", "click 300 480");
-		Assert.EndsWith("+ label [text2] Loading...\nlevel scene_intro\n", output);
+		Assert.EndsWith("+ label [text2] Loading...\n- button Start\n- button Exit\nlevel scene_intro\n", output);
 	}
 
 	[Fact]

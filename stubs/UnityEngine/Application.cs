@@ -49,8 +49,13 @@ namespace UnityEngine
 			Physics.UpdateTriggers();
 			foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (script.enabled) script.Call("Update");
 			Coroutine.ResumeAll();
-			GUI.drawn.Clear();
-			foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (script.enabled) script.Call("OnGUI");
+			//  OnGUI for the frame's input, then for the repaint that is recorded
+			foreach (bool repaint in new bool[] { false, true })
+			{
+				GUI.repaint = repaint;
+				GUI.drawn.Clear();
+				foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (script.enabled) script.Call("OnGUI");
+			}
 			Object.DestroyPending();
 			LoadPendingLevel();
 		}

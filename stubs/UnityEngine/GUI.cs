@@ -9,6 +9,8 @@ namespace UnityEngine
 		//  what OnGUI drew this frame: "label [style] text", "button text", "texture name"
 		public static List<string> drawn = new List<string>();
 
+		internal static bool repaint;
+
 		public static GUISkin skin;
 
 		//  a label draws its style's background, then its text
@@ -18,11 +20,11 @@ namespace UnityEngine
 			if (text != string.Empty) drawn.Add("label [" + style.name + "] " + text);
 		}
 
-		//  true when the host's click this frame lies in the button (GUI coordinates, y down)
+		//  true, in the frame's input pass, when the host's click lies in the button (GUI coordinates, y down)
 		public static bool Button(Rect position, string text)
 		{
 			drawn.Add("button " + text);
-			return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			return !repaint && Input.GetMouseButtonDown(0) && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
 
 		public static void DrawTexture(Rect position, Texture2D image)
