@@ -129,6 +129,8 @@ public static class Program
 		Console.WriteLine(name + " position=" + obj.transform.position + " rotation=" + obj.transform.rotation);
 		foreach (Component component in obj.GetComponents(typeof(Component)))
 		{
+			//  the transform is shown above, and a collider holds nothing to show
+			if (component is Transform || component is Collider) continue;
 			string line = "  " + component.GetType().Name;
 			if (component is Renderer) line += " color=" + ((Renderer)component).material.color + " offset=" + ((Renderer)component).material.mainTextureOffset + " texture=" + Text(((Renderer)component).material.GetTexture("_MainTex"));
 			if (component is AudioSource) line += " volume=" + Text(((AudioSource)component).volume) + " pitch=" + Text(((AudioSource)component).pitch) + " playing=" + ((AudioSource)component).isPlaying;
@@ -138,7 +140,7 @@ public static class Program
 				line += " enabled=" + ((MonoBehaviour)component).enabled;
 				foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) line += " " + field.Name + "=" + Text(field.GetValue(component));
 			}
-			if (component is Renderer || component is AudioSource || component is Camera || component is MonoBehaviour) Console.WriteLine(line.Replace("\n", "\\n"));
+			Console.WriteLine(line.Replace("\n", "\\n"));
 		}
 	}
 

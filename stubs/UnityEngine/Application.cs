@@ -110,9 +110,10 @@ namespace UnityEngine
 			return pressed.Contains(key);
 		}
 
+		//  each frame the host presses a key in is a new press
 		public static bool GetKeyDown(KeyCode key)
 		{
-			return pressed.Contains(key);
+			return GetKey(key);
 		}
 
 		public static bool GetMouseButton(int button)
@@ -122,7 +123,7 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonDown(int button)
 		{
-			return pressed.Contains(KeyCode.Mouse0 + button);
+			return GetMouseButton(button);
 		}
 	}
 
