@@ -51,7 +51,11 @@ public class StoryTests
 	[Fact]
 	public void opening_narration_pages_on_space_over_a_black_screen_then_clears()
 	{
-		string output = Host.Play("scene", "wait 1");
+		Host.Play("scene");
+		Vector3 start = At("Player");
+		Assert.Contains("the player can't move now", Host.Go("walk trigger1"));
+		Assert.Equal(start, At("Player"));
+		string output = Host.Go("wait 1");
 		Assert.Equal(1f, Black());
 		Assert.False(Control());
 		Assert.Equal(1, Count(output, "+ label [text1]"));

@@ -41,11 +41,7 @@ namespace UnityEngine
 			Time.deltaTime = delta;
 			Time.time += delta;
 			Time.frameCount++;
-			foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (!script.started && script.enabled)
-			{
-				script.started = true;
-				script.Call("Start");
-			}
+			StartScripts();
 			Physics.UpdateTriggers();
 			foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (script.enabled) script.Call("Update");
 			Coroutine.ResumeAll();
@@ -68,6 +64,17 @@ namespace UnityEngine
 			loadedLevelName = level_to_load;
 			level_to_load = null;
 			sceneBuilder(loadedLevelName);
+			StartScripts();
+		}
+
+		//  a script starts before its first frame does anything, a new level's as soon as it is built
+		static void StartScripts()
+		{
+			foreach (MonoBehaviour script in GameObject.All<MonoBehaviour>()) if (!script.started && script.enabled)
+			{
+				script.started = true;
+				script.Call("Start");
+			}
 		}
 	}
 
