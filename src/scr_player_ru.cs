@@ -945,7 +945,7 @@ public class scr_player : MonoBehaviour
 		if (g_info != string.Empty)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 800f, 600f), gui_cursor);
-			GUI.Label(new Rect(300f, 3000f, 300f, 100f), story, "text1");
+			GUI.Label(new Rect(300f, 300f, 300f, 100f), story, "text1");
 			GUI.Label(new Rect(0f, 300f, 800f, 600f), g_info, "hud_text");
 		}
 		if (to_quit == flag && transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0f)

@@ -13,9 +13,10 @@ namespace UnityEngine
 
 		public static GUISkin skin;
 
-		//  a label draws its style's background, then its text
+		//  a label draws its style's background, then its text; none of it shows below the screen
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
+			if (position.y >= Screen.height) return;
 			if (style.normal.background) DrawTexture(position, style.normal.background);
 			if (text != string.Empty) drawn.Add("label [" + style.name + "] " + text);
 		}

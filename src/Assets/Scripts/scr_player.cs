@@ -665,7 +665,7 @@ public class scr_player : MonoBehaviour
 		if (g_info != string.Empty)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_cursor);
-			GUI.Label(new Rect(300, 3000, 300, 100), story, "text1");
+			GUI.Label(new Rect(300, 300, 300, 100), story, "text1");
 			GUI.Label(new Rect(0, 300, 800, 600), g_info, "hud_text");
 		}
 		if (to_quit == isTrue) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0) GUI.Label(new Rect(0, 40, 800, 100), "Are you sure you want to quit?" + "\nF1  - quit" + "\nEsc - return", "text3");
