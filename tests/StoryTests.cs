@@ -96,18 +96,31 @@ public class StoryTests
 	public void each_trigger_after_3_s_inside_moves_the_player_to_the_next_world_and_story()
 	{
 		Opening();
+		//  nothing but the player sets a trigger off
+		GameObject stone = new GameObject("stone");
+		stone.AddComponent<Collider>();
+		Vector3 silence_spot = At("_player_silence_pos"), noise_spot = At("_player_noise_pos");
+		for (int i = 1; i <= 6; i++)
+		{
+			stone.transform.position = At("trigger" + i);
+			Host.Go("");
+		}
+		Assert.Equal(silence_spot, At("_player_silence_pos"));
+		Assert.Equal(noise_spot, At("_player_noise_pos"));
+		Assert.True(Control());
+		Object.Destroy(stone);
 		Enter("trigger1", "_player_silence_pos");
 		Assert.Equal("Noise", Player().char_state);
 		Assert.True(Player().intro2);
 		Assert.Equal(At("_portal_noise1"), At("Player"));
 		Read(8);
-		Vector3 silence_spot = At("_player_silence_pos");
+		silence_spot = At("_player_silence_pos");
 		Enter("trigger2", "_player_noise_pos");
 		Assert.Equal("Silence", Player().char_state);
 		Assert.True(Player().intro3);
 		Assert.Equal(silence_spot, At("Player"));
 		Read(5);
-		Vector3 noise_spot = At("_player_noise_pos");
+		noise_spot = At("_player_noise_pos");
 		Enter("trigger3", "_player_silence_pos");
 		Assert.Equal("Noise", Player().char_state);
 		Assert.True(Player().intro4);

@@ -11,6 +11,7 @@ public class scr_trigger1 : MonoBehaviour {
 	public scr_trigger1() {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
+		if (((UnityEngine.Object)other).name != "Player") return;
 		GameObject.Find("_player_silence_pos").transform.position = ((Component)other).transform.position;
 		GameObject.Find("_player_silence_pos").transform.rotation = ((Component)other).transform.rotation;
 		RuntimeServices.SetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(((Component)other).GetComponent("scr_player"), "mov_controller"), "GetComponent", new object[] {

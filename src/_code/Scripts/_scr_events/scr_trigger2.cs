@@ -11,6 +11,7 @@ public class scr_trigger2 : MonoBehaviour {
 	public scr_trigger2() {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
+		if (((UnityEngine.Object)other).name != "Player") return;
 		GameObject.Find("_player_noise_pos").transform.position = ((Component)other).transform.position;
 		GameObject.Find("_player_noise_pos").transform.rotation = ((Component)other).transform.rotation;
 		RuntimeServices.SetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(((Component)other).GetComponent("scr_player"), "mov_controller"), "GetComponent", new object[] {
