@@ -1,6 +1,4 @@
-using Boo.Lang;
 using Boo.Lang.Runtime;
-using System.Runtime.CompilerServices;
 using System;
 using UnityScript.Lang;
 using UnityEngine;
@@ -8,31 +6,29 @@ using UnityEngine;
 [Serializable]
 public class scr_trigger1 : MonoBehaviour {
 	public float countdown;
-	public scr_trigger1() {
-	}
 	public virtual void OnTriggerEnter(Collider other) {
-		if (((UnityEngine.Object)other).name != "Player") return;
-		GameObject.Find("_player_silence_pos").transform.position = ((Component)other).transform.position;
-		GameObject.Find("_player_silence_pos").transform.rotation = ((Component)other).transform.rotation;
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(((Component)other).GetComponent("scr_player"), "mov_controller"), "GetComponent", new object[] {
+		if (other.name != "Player") return;
+		GameObject.Find("_player_silence_pos").transform.position = other.transform.position;
+		GameObject.Find("_player_silence_pos").transform.rotation = other.transform.rotation;
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(other.GetComponent("scr_player"), "mov_controller"), "GetComponent", new object[] {
 			"CharacterMotor"
 		}), "canControl", false);
-		UnityRuntimeServices.Invoke(((Component)other).GetComponent("scr_player"), "FadeIn", new object[] {
+		UnityRuntimeServices.Invoke(other.GetComponent("scr_player"), "FadeIn", new object[] {
 			1f
 		}, typeof(MonoBehaviour));
 	}
 	public virtual void OnTriggerStay(Collider other) {
-		if (((UnityEngine.Object)other).name == "Player") {
+		if (other.name == "Player") {
 			countdown += 1f * Time.deltaTime;
 			if (countdown >= 3) {
-				RuntimeServices.SetProperty(((Component)other).GetComponent("scr_player"), "char_state", "Noise");
-				RuntimeServices.SetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(((Component)other).GetComponent("scr_player"), "mov_controller"), "GetComponent", new object[] {
+				RuntimeServices.SetProperty(other.GetComponent("scr_player"), "char_state", "Noise");
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(other.GetComponent("scr_player"), "mov_controller"), "GetComponent", new object[] {
 					"CharacterMotor"
 				}), "canControl", true);
-				RuntimeServices.SetProperty(((Component)other).GetComponent("scr_player"), "intro2", true);
-				((Component)other).transform.position = GameObject.Find("_portal_noise1").transform.position;
-				((Component)other).transform.rotation = GameObject.Find("_portal_noise1").transform.rotation;
-				UnityEngine.Object.Destroy(((Component)this).gameObject);
+				RuntimeServices.SetProperty(other.GetComponent("scr_player"), "intro2", true);
+				other.transform.position = GameObject.Find("_portal_noise1").transform.position;
+				other.transform.rotation = GameObject.Find("_portal_noise1").transform.rotation;
+				Destroy(gameObject);
 			}
 		}
 	}
