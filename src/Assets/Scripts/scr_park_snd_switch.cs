@@ -9,12 +9,10 @@ public class scr_park_snd_switch : MonoBehaviour
 
     public virtual void Update()
     {
-        bool truth = true;
-
         //  switch down sound fade
-        if (sound_off == truth) audio.volume -= 0.2f * Time.deltaTime;
+        if (sound_off) audio.volume -= 0.2f * Time.deltaTime;
         //  switch up sound ramp
-        if (sound_on == truth) audio.volume += 0.2f * Time.deltaTime;
+        if (sound_on) audio.volume += 0.2f * Time.deltaTime;
     }
 
     public virtual void Main()

@@ -9,23 +9,21 @@ public class scr_phonograph : MonoBehaviour
 
     public virtual void Update()
     {
-        bool truth = true;
-
         //  run functions
-        if (is_noise == truth) EdNoise();
-        if (is_silence == truth) EdSilence();
+        if (is_noise) EdNoise();
+        if (is_silence) EdSilence();
     }
 
     public virtual void EdNoise()
     {
         //  drop pitch to creepy
-        if (!(audio.pitch <= 0.8f)) audio.pitch -= 0.2f * Time.deltaTime;
+        if (audio.pitch > 0.8f) audio.pitch -= 0.2f * Time.deltaTime;
     }
 
     public virtual void EdSilence()
     {
         //  drop audio to silence
-        if (!(audio.volume <= 0)) audio.volume -= 1.5f * Time.deltaTime;
+        if (audio.volume > 0) audio.volume -= 1.5f * Time.deltaTime;
     }
 
     public virtual void Main()
