@@ -114,25 +114,23 @@ public class scr_player : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		const bool isTrue = true;
 		StartCoroutine_Auto(FlashSpacebar());
 		cam_obj = transform.Find("MainCamera");
 		mov_controller = GetComponent("CharacterMotor");
-		if (intro == isTrue) Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", false);
+		if (intro) Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", false);
 	}
 	
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (Input.GetKeyDown(KeyCode.Escape) && GameEnd == isTrue) Application.LoadLevel("scene_main_menu");
+		if (Input.GetKeyDown(KeyCode.Escape) && GameEnd) Application.LoadLevel("scene_main_menu");
 		if (Input.GetKeyDown(KeyCode.Escape) && GameEnd == false) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0) to_quit = to_quit ? false : true;
-		if (Input.GetKeyDown(KeyCode.F1) && to_quit == isTrue && GameEnd == false) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0) Application.LoadLevel("scene_main_menu");
+		if (Input.GetKeyDown(KeyCode.F1) && to_quit && GameEnd == false) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0) Application.LoadLevel("scene_main_menu");
 		if (!(transform.position.y > -5) && ! is_falling)
 		{
 			is_falling = true;
 			StartCoroutine_Auto(FadeIn(0.5f));
 		}
-		if (is_falling == isTrue)
+		if (is_falling)
 		{
 			fall_points += 1 * Time.deltaTime;
 			if (!(fall_points < 1.5f))
@@ -155,13 +153,13 @@ public class scr_player : MonoBehaviour
 				}
 			}
 		}
-		if (Input.GetKeyDown(KeyCode.Tab) && ! changing && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(GetComponent("CharacterMotor"), "grounded"), true)) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0 && can_switch == isTrue)
+		if (Input.GetKeyDown(KeyCode.Tab) && ! changing && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(GetComponent("CharacterMotor"), "grounded"), true)) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0 && can_switch)
 		{
 			StartCoroutine_Auto(FadeIn(1));
 			changing = true;
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", false);
 		}
-		if (changing == isTrue)
+		if (changing)
 		{
 			ch_p += 1 * Time.deltaTime;
 			if (char_state == "Silence" && !(ch_p < 1))
@@ -200,7 +198,7 @@ public class scr_player : MonoBehaviour
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cam_obj, "camera"), "backgroundColor", Color.black);
 			RenderSettings.fogColor = Color.black;
 		}
-		if (intro == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (intro && Input.GetKeyDown(KeyCode.Space))
 		{
 			intro_state++;
 			if (intro_state >= 5) Boo.Lang.Runtime.RuntimeServices.SetProperty(GameObject.Find("snd_park_amb").GetComponent("scr_park_snd_switch"), "sound_off", true);
@@ -212,7 +210,7 @@ public class scr_player : MonoBehaviour
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 			}
 		}
-		if (intro2 == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (intro2 && Input.GetKeyDown(KeyCode.Space))
 		{
 			intro2_state++;
 			if (intro2_state >= 3 && !((AudioSource) GameObject.Find("phonograph").GetComponent(typeof(AudioSource))).isPlaying) ((AudioSource) GameObject.Find("phonograph").GetComponent(typeof(AudioSource))).Play();
@@ -224,7 +222,7 @@ public class scr_player : MonoBehaviour
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 			}
 		}
-		if (intro3 == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (intro3 && Input.GetKeyDown(KeyCode.Space))
 		{
 			intro3_state++;
 			if (intro3_state > 4)
@@ -235,7 +233,7 @@ public class scr_player : MonoBehaviour
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 			}
 		}
-		if (intro4 == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (intro4 && Input.GetKeyDown(KeyCode.Space))
 		{
 			intro4_state++;
 			if (intro4_state > 4)
@@ -246,7 +244,7 @@ public class scr_player : MonoBehaviour
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 			}
 		}
-		if (intro5 == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (intro5 && Input.GetKeyDown(KeyCode.Space))
 		{
 			intro5_state++;
 			if (intro5_state > 4)
@@ -257,25 +255,25 @@ public class scr_player : MonoBehaviour
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 			}
 		}
-		if (phone_mov_noise == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (phone_mov_noise && Input.GetKeyDown(KeyCode.Space))
 		{
 			phone_mov_noise = false;
 			StartCoroutine_Auto(FadeOut(2));
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 		}
-		if (phone_mov_silence == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (phone_mov_silence && Input.GetKeyDown(KeyCode.Space))
 		{
 			phone_mov_silence = false;
 			StartCoroutine_Auto(FadeOut(2));
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 		}
-		if (plyr_select == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (plyr_select && Input.GetKeyDown(KeyCode.Space))
 		{
 			plyr_select = false;
 			StartCoroutine_Auto(FadeOut(2));
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(mov_controller, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
 		}
-		if (start_phone_noise == isTrue)
+		if (start_phone_noise)
 		{
 			st_noise_p += 1 * Time.deltaTime;
 			if (!(st_noise_p < 1.2f))
@@ -293,7 +291,7 @@ public class scr_player : MonoBehaviour
 				}
 			}
 		}
-		if (start_end_noise == isTrue)
+		if (start_end_noise)
 		{
 			ed_noise_p += 1 * Time.deltaTime;
 			if (!(ed_noise_p < 1.2f))
@@ -303,7 +301,7 @@ public class scr_player : MonoBehaviour
 				start_end_noise = false;
 			}
 		}
-		if (start_end_silence == isTrue)
+		if (start_end_silence)
 		{
 			ed_silence_p += 1 * Time.deltaTime;
 			if (!(ed_silence_p < 1.2f))
@@ -313,7 +311,7 @@ public class scr_player : MonoBehaviour
 				start_end_silence = false;
 			}
 		}
-		if (ending_noise == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (ending_noise && Input.GetKeyDown(KeyCode.Space))
 		{
 			end_noise_state++;
 			if (end_noise_state > 4)
@@ -323,7 +321,7 @@ public class scr_player : MonoBehaviour
 				GameEnd = true;
 			}
 		}
-		if (ending_silence == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (ending_silence && Input.GetKeyDown(KeyCode.Space))
 		{
 			end_silence_state++;
 			if (end_silence_state > 4)
@@ -333,7 +331,7 @@ public class scr_player : MonoBehaviour
 				GameEnd = true;
 			}
 		}
-		if (phone_true_fade == isTrue)
+		if (phone_true_fade)
 		{
 			phone_points += 1 * Time.deltaTime;
 			if (true_end == 0)
@@ -365,7 +363,7 @@ public class scr_player : MonoBehaviour
 			}
 			if (true_end == 2 && !GameEnd && !(phone_points <= 1)) true_ending = true;
 		}
-		if (true_ending == isTrue && Input.GetKeyDown(KeyCode.Space))
+		if (true_ending && Input.GetKeyDown(KeyCode.Space))
 		{
 			true_end_p += 1;
 			if (!(true_end_p <= 7))
@@ -548,9 +546,8 @@ public class scr_player : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool isTrue = true;
 		GUI.skin = gSkin;
-		if (true_ending == isTrue)
+		if (true_ending)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (!(true_end_p < 0)) GUI.Label(new Rect(20, 20, 750, 600), "It will be better this way.", "middle");
@@ -563,7 +560,7 @@ public class scr_player : MonoBehaviour
 			if (!(true_end_p < 7)) GUI.Label(new Rect(20, 480, 750, 600), "Good luck.", "luck");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (intro == isTrue)
+		if (intro)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (intro_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "\"Perhaps, writing entries daily would be the best. Writing a journal to get to the core. Not missing the slightest trifle, not the smallest fact, no matter how insignificant one may seem. And, above all, making them all into a system...\"", "text1");
@@ -576,7 +573,7 @@ public class scr_player : MonoBehaviour
 			if (intro_state >= 7) GUI.Label(new Rect(20, 400, 750, 600), "I have no idea what is really happening to me now. Maybe I am throwing an epileptic seizure, twitching violently on the cold asphalt, surrounded by a crowd; perhaps, unlike a madman, I am running through the park, foaming at the mouth. Maybe I am simply sitting on this cold bench with my eyes fixed on some spot, unassumingly. I do not know. All I know is that I need to get away.", "text1");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (intro2 == isTrue)
+		if (intro2)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (intro2_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "Silence. The only thing I need from life. Silence can calm; it can focus. Silence is life. To be exact, silence is the absence of death.", "text2");
@@ -589,7 +586,7 @@ public class scr_player : MonoBehaviour
 			if (intro2_state >= 7) GUI.Label(new Rect(20, 380, 750, 600), "I shall find the source quick by the sound. \nThen I will be, at last, able to listen to silence.", "text4");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (intro3 == isTrue)
+		if (intro3)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (intro3_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "I can hear the music. These charming sounds - they pull me out of the Nausea!", "text1");
@@ -599,7 +596,7 @@ public class scr_player : MonoBehaviour
 			if (intro3_state >= 4) GUI.Label(new Rect(20, 225, 750, 600), "Onwards. Onwards, as far from the hated silence as possible. I feel I can hear, I feel the swelling of these trees' roots, the swarming worms deep in the ground - just a bit further and I will not be able to hold this.", "text1");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (intro4 == isTrue)
+		if (intro4)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (intro4_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "So close.", "text2");
@@ -609,7 +606,7 @@ public class scr_player : MonoBehaviour
 			if (intro4_state >= 4) GUI.Label(new Rect(20, 285, 750, 600), "It's time to put an end to this.", "text4");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (intro5 == isTrue)
+		if (intro5)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (intro5_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "The sound comes closer, it is loud enough now.", "text3");
@@ -619,7 +616,7 @@ public class scr_player : MonoBehaviour
 			if (intro5_state >= 4) GUI.Label(new Rect(20, 245, 750, 600), "So close. I'm coming.", "text1");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (ending_silence == isTrue)
+		if (ending_silence)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (end_silence_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "The silence has consumed everything.", "text3");
@@ -629,7 +626,7 @@ public class scr_player : MonoBehaviour
 			if (end_silence_state >= 4) GUI.Label(new Rect(20, 360, 750, 600), "I have to escape somehow lest I go insane.", "text3");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (ending_noise == isTrue)
+		if (ending_noise)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			if (end_noise_state >= 0) GUI.Label(new Rect(20, 20, 750, 600), "The music won't stop.", "text4");
@@ -639,24 +636,24 @@ public class scr_player : MonoBehaviour
 			if (end_noise_state >= 4) GUI.Label(new Rect(20, 360, 750, 600), "I have to escape somehow lest I go insane.", "text4");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (plyr_select == isTrue)
+		if (plyr_select)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			GUI.Label(new Rect(20, 180, 750, 600), "Press [Tab] to switch between the characters.", "text5");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (phone_mov_noise == isTrue)
+		if (phone_mov_noise)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			GUI.Label(new Rect(20, 180, 750, 600), "I hold the reciever close to my ear. There's some vague noise, beeping sounds, distant voices...", "text5");
 			if (k_spacebar_flash == 1) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 1) GUI.DrawTexture(new Rect(650, 550, 125, 40), gui_spacebar);
 		}
-		if (GameEnd == isTrue)
+		if (GameEnd)
 		{
 			GUI.Label(new Rect(0, 250, 800, 600), "Game Session finished", "luck");
 			GUI.Label(new Rect(0, 520, 800, 600), "Press Esc to return to the Main Menu", "middle");
 		}
-		if (phone_mov_silence == isTrue)
+		if (phone_mov_silence)
 		{
 			GUI.DrawTexture(new Rect(0, 0, 800, 600), gui_text_window);
 			GUI.Label(new Rect(20, 180, 750, 600), "I hold the reciever close to my ear.\nSilence. Absolute absence of any sound whatsoever. As if the reciever absorbs every sound from the outside...", "text5");
@@ -668,6 +665,6 @@ public class scr_player : MonoBehaviour
 			GUI.Label(new Rect(300, 300, 300, 100), story, "text1");
 			GUI.Label(new Rect(0, 300, 800, 600), g_info, "hud_text");
 		}
-		if (to_quit == isTrue) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0) GUI.Label(new Rect(0, 40, 800, 100), "Are you sure you want to quit?" + "\nF1  - quit" + "\nEsc - return", "text3");
+		if (to_quit) if (transform.Find("MainCamera/fx_camera/fx_black").renderer.material.color.a == 0) GUI.Label(new Rect(0, 40, 800, 100), "Are you sure you want to quit?" + "\nF1  - quit" + "\nEsc - return", "text3");
 	}
 }
