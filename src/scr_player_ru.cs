@@ -243,7 +243,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (intro == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			intro_state = checked(intro_state + 1);
+			intro_state++;
 			if (intro_state >= 5)
 			{
 				RuntimeServices.SetProperty(GameObject.Find("snd_park_amb").GetComponent("scr_park_snd_switch"), "sound_off", true);
@@ -259,7 +259,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (intro2 == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			intro2_state = checked(intro2_state + 1);
+			intro2_state++;
 			if (intro2_state >= 3 && !((AudioSource)GameObject.Find("phonograph").GetComponent(typeof(AudioSource))).isPlaying)
 			{
 				((AudioSource)GameObject.Find("phonograph").GetComponent(typeof(AudioSource))).Play();
@@ -275,7 +275,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (intro3 == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			intro3_state = checked(intro3_state + 1);
+			intro3_state++;
 			if (intro3_state > 4)
 			{
 				intro3_state = 0;
@@ -287,7 +287,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (intro4 == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			intro4_state = checked(intro4_state + 1);
+			intro4_state++;
 			if (intro4_state > 4)
 			{
 				intro4_state = 0;
@@ -299,7 +299,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (intro5 == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			intro5_state = checked(intro5_state + 1);
+			intro5_state++;
 			if (intro5_state > 4)
 			{
 				intro5_state = 0;
@@ -370,7 +370,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (ending_noise == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			end_noise_state = checked(end_noise_state + 1);
+			end_noise_state++;
 			if (end_noise_state > 4)
 			{
 				end_noise_state = 0;
@@ -380,7 +380,7 @@ public class scr_player : MonoBehaviour
 		}
 		if (ending_silence == flag && Input.GetKeyDown(KeyCode.Space))
 		{
-			end_silence_state = checked(end_silence_state + 1);
+			end_silence_state++;
 			if (end_silence_state > 4)
 			{
 				end_silence_state = 0;
